@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Threading;
+
+public class BlockingQueue<T> {
+    private readonly object t_lock;
+    private readonly Semaphore sema_NotEmpty;
+    private readonly Semaphore sema_NotFull;
+    private readonly Queue<T> buf;
+
+    private bool isValid;
+    public BlockingQueue() {
+        isValid = true;
+        t_lock = new object();
+        buf = new Queue<T>();
+        // Both semaphores have a maximum of one, so at most one item sits between an add and its
+        // take.
+        sema_NotEmpty = new Semaphore(0, 1);
+        sema_NotFull = new Semaphore(1, 1);
+    }
+
+    ~BlockingQueue() {
+    }
+    public void reset() {
+        isValid = true;
+    }
+    public void close() {
+        // Close claims the free slot like add does, so it waits while an item is still unread.
+        sema_NotFull.WaitOne();
+        lock (t_lock) {
+            isValid = false;
+            Monitor.Pulse(t_lock);
+        }
+        sema_NotEmpty.Release();
+    }
+    public void add(T item) {
+        sema_NotFull.WaitOne();
+        lock (t_lock) {
+            buf.Enqueue(item);
+            Monitor.Pulse(t_lock);
+        }
+        sema_NotEmpty.Release();
+    }
+    public T take() {
+        sema_NotEmpty.WaitOne();
+        T item;
+        lock (t_lock) {
+            while (isValid && buf.Count == 0) {
+                Monitor.Pulse(t_lock);
+                Monitor.Wait(t_lock);
+            }
+            item = buf.Dequeue();
+            Monitor.Pulse(t_lock);
+        }
+        sema_NotFull.Release();
+        return item;
+    }
+}
