@@ -76,7 +76,7 @@ public class lobby : MonoBehaviour
         }
         else
         {
-            strError = ErrorDict.error_string(obj,LANG.CH);
+            strError = ErrorDict.error_string(obj,LANG.L_CHINESE);
             duration = 0;
             bShowError = true;
         }
@@ -113,7 +113,7 @@ public class lobby : MonoBehaviour
         }
         else
         {
-            strError = ErrorDict.error_string(error, LANG.CH);
+            strError = ErrorDict.error_string(error, LANG.L_CHINESE);
             bShowError = true;
             duration = 0;
             gameStat = GameStat.failed;
@@ -132,7 +132,7 @@ public class lobby : MonoBehaviour
         {
             duration = 0;
             mShowPswdError = true;
-            mPaswdErrStr = ErrorDict.error_string(err, LANG.CH);
+            mPaswdErrStr = ErrorDict.error_string(err, LANG.L_CHINESE);
         }   
     }
 

@@ -2,13 +2,6 @@ using UnityEngine;
 using client;
 using packet;
 
-enum LoginStat 
-{
-    none,
-    success,
-    failed,
-}
-
 /// <summary>
 /// Login screen. It sends the typed name and password, and once the server accepts them it switches
 /// to the lobby scene.
@@ -53,7 +46,7 @@ public class login : MonoBehaviour
         }
         else 
         {
-            strError = ErrorDict.error_string(error, LANG.CH);
+            strError = ErrorDict.error_string(error, LANG.L_CHINESE);
             bShowError = true;
             // Resetting the timer restarts the five-second display for each new error.
             duration = 0;

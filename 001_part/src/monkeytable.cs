@@ -79,7 +79,7 @@ public class monkeytable : MonoBehaviour
         {
             // Any other error marks the attempt failed, which leaves the table grid drawn so
             // another desk can be picked.
-            string errors = ErrorDict.error_string(error, LANG.ZH);
+            string errors = ErrorDict.error_string(error, LANG.L_CHINESE);
             tableStat = TableStat.failed;
         }
     }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Security;
 using System.Net;
 using System.Threading;
+using global;
 
 namespace client
 {

@@ -189,34 +189,34 @@ namespace @global
         /// <returns></returns>
         private int readRawVarint32()
         {
-            byte tmp = readRawByte();
+            sbyte tmp = (sbyte)readRawByte();
             if (tmp >= 0)
             {
                 return tmp;
             }
             int result = tmp & 0x7f;
-            if ((tmp = readRawByte()) >= 0)
+            if ((tmp = (sbyte)readRawByte()) >= 0)
             {
                 result |= tmp << 7;
             }
             else
             {
                 result |= (tmp & 0x7f) << 7;
-                if ((tmp = readRawByte()) >= 0)
+                if ((tmp = (sbyte)readRawByte()) >= 0)
                 {
                     result |= tmp << 14;
                 }
                 else
                 {
                     result |= (tmp & 0x7f) << 14;
-                    if ((tmp = readRawByte()) >= 0)
+                    if ((tmp = (sbyte)readRawByte()) >= 0)
                     {
                         result |= tmp << 21;
                     }
                     else
                     {
                         result |= (tmp & 0x7f) << 21;
-                        result |= (tmp = readRawByte()) << 28;
+                        result |= (tmp = (sbyte)readRawByte()) << 28;
                         if (tmp < 0)
                         {
                             throw new SerializeInputStream.DeserializeException();
@@ -574,6 +574,28 @@ namespace packet
     #endregion
 
     /// <summary>
+    /// Sub-codes of the server's replies, as each reply packet's readFrom checks them.
+    /// </summary>
+    public enum SERVER_CODE
+    {
+        S_MONKEY_INIT_REPLY = 8204,
+        S_MONKEY_BET_REPLY = 8206,
+        S_MONEY_START_REPLY = 8208,
+        S_LAMP_INIT_REPLY = 8212,
+        S_LAMP_BET_REPLY = 8213,
+        S_LAMP_START_REPLY = 8215,
+        S_LAMP_START_WHEEL_REPLY = 8219,
+        S_LAMP_SELECT_COLOR_BALLS_REPLY = 8223,
+        S_LAMP_HIT_COLORLAMP_REPLY = 8225,
+        S_LAMP_GET_BETSTATE_REPLY = 8226,
+        S_LAMP_CHANGE_BETSTATE_REPLY = 8228,
+        S_7PK_INIT_REPLY = 4119,
+        S_7PK_GET_BETS_REPLY = 4121,
+        S_7PK_UPDATE_CREDIT = 4128,
+        S_7PK_UPDATE_BiG_BOUNS = 4126,
+    }
+
+    /// <summary>
     /// Chooses the text table used by ErrorDict.error_string.
     /// </summary>
     public enum LANG
@@ -620,9 +642,9 @@ namespace packet
         /// These start at 15 rather than 0, so they are sent as numbers that stay clear of lower
         /// bet indexes.
         /// </summary>
-        E_ZHUANG = 15,
-        E_HE = 16,
-        E_XIAN = 17
+        MONKEY_BET_TYPE_ZHUANG = 15,
+        MONKEY_BET_TYPE_HE = 16,
+        MONKEY_BET_TYPE_XIAN = 17
     }
 
     /// <summary>
@@ -631,13 +653,13 @@ namespace packet
     public enum MONKEY_JP_TYPE
     {
         E_JP_NONE = 0,
-        E_MONKEY = 1,
+        SUNGWUKONG = 1,
         /// <summary>
-        /// Counts up from E_MONKEY, so E_JACKPOT is 2 and E_BIRD is 4.
+        /// Counts up from SUNGWUKONG, so FANBEI is 2 and BRID is 4.
         /// </summary>
-        E_JACKPOT,
-        E_BANANA,
-        E_BIRD
+        FANBEI,
+        BANANA,
+        BRID
     }
 
     /// <summary>
