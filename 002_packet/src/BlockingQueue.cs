@@ -24,7 +24,9 @@ public class BlockingQueue<T> {
         isValid = true;
     }
     public void close() {
-        // Close claims the free slot like add does, so it waits while an item is still unread.
+        // Close claims the free slot like add does, so it waits while an item is still unread. A
+        // second close finds the queue closed already and returns.
+        if (!isValid) return;
         sema_NotFull.WaitOne();
         lock (t_lock) {
             isValid = false;

@@ -146,7 +146,11 @@ public class ClientConnection
 			int n = mSocket.Receive(buf, offset + read, size - read, SocketFlags.None);
 			if (n <= 0)
 			{
-				break;
+				// The peer closed the connection: close this side and stop reading, so the
+				// keep-alive sees it down and reconnects.
+				mThreadRun = false;
+				mSocket.Close();
+				throw new SocketException((int)SocketError.ConnectionReset);
 			}
 			read += n;
 		}
@@ -172,10 +176,10 @@ public class ClientConnection
 				else
 				{
 					receiveFully(buf, 4, len);
-					if (mHandle != null && len > 4)
+					if (mHandle != null && len >= 4)
 					{
 						// The handler gets the prefix and body together, len + 4 bytes from offset
-						// 0. Bodies of 4 bytes or fewer are never passed on.
+						// 0. A body shorter than its 4-byte type is never passed on.
 						mHandle.process(buf, len + 4);
 					}
 				}

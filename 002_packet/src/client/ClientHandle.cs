@@ -53,7 +53,10 @@ namespace client
         /// </summary>
         public static void init()
         {
-            ins = new ClientHandle("203.0.113.10", 10011);
+            // GAME_SERVER (host:port) names the central server when set.
+            string server = Environment.GetEnvironmentVariable("GAME_SERVER");
+            ins = string.IsNullOrEmpty(server) ? new ClientHandle("203.0.113.10", 10011)
+                : new ClientHandle(server.Split(':')[0], int.Parse(server.Split(':')[1]));
         }
 
 
@@ -105,7 +108,10 @@ namespace client
                     mKeepAliveThread.Abort();
                     mCounterConnection.disconnect();
                 }
-                mCounterConnection.disconnect();
+                if (mCounterConnection != null)
+                {
+                    mCounterConnection.disconnect();
+                }
             }
             catch (ThreadAbortException e)
             {
@@ -130,6 +136,8 @@ namespace client
                 this.mCounterConnection = new ClientConnection(this, lcLoginReplyPacket.counter_server, lcLoginReplyPacket.port);
 
                 this.mCounterConnection.connect();
+                this.mKeepAliveThread = new Thread(keepThreadFun);
+                this.mKeepAliveThread.Start();
             }
             else {
 
@@ -211,9 +219,9 @@ namespace client
 
                         deskIdPacket.readFrom(helper);
 
-                        this.RefreshSingleGameDeskEvent(deskIdPacket.gameId, deskIdPacket.deskId, deskIdPacket.occupy, deskIdPacket.player.Split(','));
+                        this.RefreshSingleGameDeskEvent?.Invoke(deskIdPacket.gameId, deskIdPacket.deskId, deskIdPacket.occupy, deskIdPacket.player.Split(','));
 
-                        packet.SDeskData deskData = this.mGameDesks[deskIdPacket.gameId].ElementAt(deskIdPacket.deskId);
+                        packet.SDeskData deskData = this.mGameDesks[deskIdPacket.gameId].ElementAt(deskIdPacket.deskId - 1);
                         deskData.occupy = deskIdPacket.occupy;
                         deskData.userName = deskIdPacket.player;
                     }

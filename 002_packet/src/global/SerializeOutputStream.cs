@@ -101,10 +101,8 @@ namespace global
 
         public void writefloat(float value)
         {
-            // The float is widened to double and written as 8 bytes, so the reader must take a
-            // double.
-            Int64 f = BitConverter.DoubleToInt64Bits(value);
-            writeRawLittleEndian64(f);
+            // Four bytes, as readfloat takes them.
+            writeRawBytes(BitConverter.GetBytes(value));
 
         }
 

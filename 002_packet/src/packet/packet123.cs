@@ -839,8 +839,7 @@ namespace packet
 			buf.writeInt32(m_houseID);
 			buf.writeInt32(m_bounsCredit);
 			buf.writeInt32(m_bounsID);
-			// Each array is written with its own count in front. A null array throws in Count().
-			buf.writeInt32(m_appendWins.Count());
+			// The arrays are written with no count, as readFrom reads them at fixed sizes 5, 4, 10 and 9.
 			foreach(var _item in m_appendWins)
 			{
 				buf.writeInt32(_item);
@@ -849,19 +848,16 @@ namespace packet
 			buf.writeInt32(m_credit);
 			buf.writeInt32(m_nextBet);
 			buf.writeInt32(m_JP);
-			buf.writeInt32(m_bets.Count());
 			foreach(var _item in m_bets)
 			{
 				buf.writeInt32(_item);
 			}
-			buf.writeInt32(m_wins.Count());
 			foreach(var _item in m_wins)
 			{
 				buf.writeInt32(_item);
 			}
 			buf.writeInt32(m_whichWin);
 			buf.writeInt32(m_whichAppendWin);
-			buf.writeInt32(m_cards.Count());
 			foreach(var _item in m_cards)
 			{
 				buf.writeInt32(_item);
