@@ -252,6 +252,7 @@ public class MonkeyBet : MonoBehaviour {
         bBird = true;
         bBeginDownScore = false;
         jpHiter = monkeyData.jpHiter;
+        jpMultiple = monkeyData.jpMultiple;
         bTranslate = true;
         _monkeyData = monkeyData;
 
@@ -1380,8 +1381,7 @@ public class MonkeyBet : MonoBehaviour {
                 style.normal.textColor = new Color(255, 0, 0);   //设置字体颜色的
                 style.fontSize = 40;       //字体大小
                 style.fontStyle = FontStyle.Bold;
-                // jpMultiple is set to -1 and is never assigned in this class, so none of these
-                // three branches is entered from the code here.
+                // jpMultiple comes with the end event: the banana's X3, X4 or X5.
                 if (jpMultiple==3)
                 {
                     GUI.TextArea(new Rect(bananaPosition.x + 50, bananaPosition.y, 100, 30), "X3", style); 

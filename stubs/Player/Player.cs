@@ -34,6 +34,12 @@ namespace Player
         private readonly Stopwatch clock = Stopwatch.StartNew();
         private double lastFrame;
 
+        public Player()
+        {
+            UnityEngine.Frame.QuitRequested = false;
+            UnityEngine.Frame.LevelToLoad = null;
+        }
+
         public void Load(string scene)
         {
             foreach (GameObject old in GameObject.Live()) UnityEngine.Object.Destroy(old);
