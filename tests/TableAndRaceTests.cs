@@ -55,6 +55,7 @@ public class TableAndRaceTests : IDisposable
         Do("click 270 200\nwait 0.1");
         Assert.True(Shows("Label", "2:bob"));
         for (int i = 0; i < 29; i++) Do("click 756 306");
+        Do("wait 0.1");
         Assert.True(Shows("Label", "30/30") && Shows("Label", "300"));
         Assert.False(Frame.Last.Any(c => c.Style == "styleRightArrow"));
         Do("click 44 306\nwait 0.1");
