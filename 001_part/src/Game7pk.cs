@@ -229,7 +229,8 @@ public class Game7pk : MonoBehaviour
     /// </summary>
     private void playSound()
     {
-        object item = mWavQueues.Dequeue();
+        // An empty queue gives no request this frame.
+        object item = mWavQueues.Count > 0 ? mWavQueues.Dequeue() : null;
         if (item == null)
         {
             return;
