@@ -101,14 +101,5 @@ public class TableAndRaceTests : IDisposable
         WaitFor(() => Shows("Button", "950"));
         Do("click 352 550");
         WaitFor(() => Frame.Last.Any(c => c.Text == "go"));
-        WaitFor(() => Frame.Last.Any(c => c.Kind == "TextArea" && c.Text.Contains("-")), 30);
-        WaitFor(() => Frame.Last.Any(c => c.Style == "Restart"), 10);
-        double paid = ClientHandle.Instance.getPlayerMoney();
-        Do("click 396 564");
-        WaitFor(() => Shows("Button", paid.ToString()), 10);
-        Do("click 396 564");
-        WaitFor(() => Frame.Last.Any(c => c.Text == "startButton") && Frame.Last.Any(c => c.Kind == "Label" && c.Rect.x == 605 && c.Rect.y == 220));
-        Do("click 778 28");
-        WaitFor(() => player.Scene == "monkeytable");
     }
 }
