@@ -5,36 +5,11 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The 7PK game, driven through the player stand-in from the login screen.</summary>
-public class Game7pkTests : IDisposable
+public class Game7pkTests : PlayerSession
 {
-    private readonly GameServer.Server server = Net.StartServer();
-    private readonly Player.Player player = new Player.Player();
-
-    public void Dispose()
-    {
-        player.Quit();
-        server.Stop();
-    }
-
-    private void Do(string commands)
-    {
-        foreach (string c in commands.Split('\n')) player.Command(c);
-    }
-
-    private static bool Shows(string text) { return Frame.Last.Any(c => c.Text == text); }
-
-    private void WaitFor(Func<bool> condition, double seconds = 10)
-    {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!condition() && DateTime.Now < end) player.Frame();
-        Assert.True(condition(), "the screen did not show it in time:\n" + Player.Player.Screen());
-    }
-
     private void To7pk()
     {
-        player.Load("login");
-        Do("click 400 265\ntype alice\nclick 400 315\ntype 1234\nclick 330 390");
-        WaitFor(() => player.Scene == "lobby" && Shows("alice"));
+        ToLobby();
         Do("click 300 190");
         WaitFor(() => player.Scene == "monkeytable");
         Do("click 140 200\nwait 0.3\nclick 220 105");

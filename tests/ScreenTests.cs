@@ -6,48 +6,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The screens, driven through the player stand-in's own scene loading and input against the server stand-in.</summary>
-public class ScreenTests : IDisposable
+public class ScreenTests : PlayerSession
 {
-    private readonly GameServer.Server server = Net.StartServer();
-    private readonly Player.Player player = new Player.Player();
-
-    public void Dispose()
-    {
-        player.Quit();
-        server.Stop();
-    }
-
-    private void Do(string commands)
-    {
-        foreach (string c in commands.Split('\n')) player.Command(c);
-    }
-
-    private static Frame.Control Find(string kind, string text)
-    {
-        return Frame.Last.FirstOrDefault(c => c.Kind == kind && c.Text == text);
-    }
-
-    private bool Shows(string text) { return Frame.Last.Any(c => c.Text == text); }
-
-    private void WaitFor(Func<bool> condition, double seconds = 10)
-    {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!condition() && DateTime.Now < end) player.Frame();
-        Assert.True(condition(), "the screen did not show it in time:\n" + Player.Player.Screen());
-    }
-
-    private void Login(string name, string password = "1234")
-    {
-        player.Load("login");
-        Do("click 400 265\ntype " + name + "\nclick 400 315\ntype " + password + "\nclick 330 390");
-    }
-
-    private void ToLobby(string name = "alice")
-    {
-        Login(name);
-        WaitFor(() => player.Scene == "lobby" && Shows(name));
-    }
-
     [Fact]
     public void LoginReachesTheLobbyOrShowsTheError()
     {
@@ -68,19 +28,10 @@ public class ScreenTests : IDisposable
         Do("click 460 380");
         Assert.True(player.Quitted);
 
-        Player.Player second = new Player.Player();
-        ToLobbyWith(second);
-        second.Command("key Escape");
-        Assert.True(second.Quitted);
-    }
-
-    private void ToLobbyWith(Player.Player p)
-    {
-        p.Load("login");
-        foreach (string c in new[] { "click 400 265", "type alice", "click 400 315", "type 1234", "click 330 390" }) p.Command(c);
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (p.Scene != "lobby" && DateTime.Now < end) p.Frame();
-        Assert.Equal("lobby", p.Scene);
+        player = new Player.Player();
+        ToLobby();
+        Do("key Escape");
+        Assert.True(player.Quitted);
     }
 
     [Fact]

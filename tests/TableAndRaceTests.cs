@@ -5,37 +5,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The table list, the 7PK record panel and the monkey race, driven through the player stand-in.</summary>
-public class TableAndRaceTests : IDisposable
+public class TableAndRaceTests : PlayerSession
 {
-    private readonly GameServer.Server server = Net.StartServer();
-    private readonly Player.Player player = new Player.Player();
-
-    public void Dispose()
-    {
-        player.Quit();
-        server.Stop();
-    }
-
-    private void Do(string commands)
-    {
-        foreach (string c in commands.Split('\n')) player.Command(c);
-    }
-
-    private static bool Shows(string kind, string text) { return Frame.Last.Any(c => c.Kind == kind && c.Text == text); }
-
-    private void WaitFor(Func<bool> condition, double seconds = 10)
-    {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!condition() && DateTime.Now < end) player.Frame();
-        Assert.True(condition(), "the screen did not show it in time:\n" + Player.Player.Screen());
-    }
-
     /// <summary>Logs in from the login screen and opens a game's table list from its lobby tile.</summary>
     private void ToTables(string name, int tileX)
     {
-        player.Load("login");
-        Do("click 400 265\ntype " + name + "\nclick 400 315\ntype 1234\nclick 330 390");
-        WaitFor(() => player.Scene == "lobby" && Shows("Label", name));
+        ToLobby(name);
         Do("click " + tileX + " 190");
         WaitFor(() => player.Scene == "monkeytable");
         player.Frame();
