@@ -221,7 +221,8 @@ public class ClientLibraryTests : IDisposable
         Assert.Contains("bob", Net.Wait(broadcast));
         bob.choseGameDeskToEnter(3, 12);
         Assert.Equal(new[] { 3, 12, 1 }, Net.Wait(deskChange));
-        Assert.Equal("bob", alice.getAllDesks(3)[11].userName);
+        // The cached list follows right after the event.
+        Net.Until(() => alice.getAllDesks(3)[11].userName == "bob");
 
         // alice is the first player of the data file, pc id 1.
         bob.transferCreaditToPlayer(1, 100);

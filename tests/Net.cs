@@ -32,6 +32,18 @@ public static class Net
         return c;
     }
 
+    /// <summary>
+    /// Another player, at another machine: logged in on a connection of its own, so the game's
+    /// ClientHandle stays the screen player's.
+    /// </summary>
+    public static ClientConnection OtherPlayer(GameServer.Server server, string name)
+    {
+        ClientConnection c = new ClientConnection(null, "127.0.0.1", server.Port);
+        Assert.True(c.connect());
+        c.sendTcpPacket(new packet.PcoperateUserLoginPacket(name, "1234", "111", 255));
+        return c;
+    }
+
     public static T Wait<T>(TaskCompletionSource<T> source, int seconds = 10)
     {
         Assert.True(source.Task.Wait(TimeSpan.FromSeconds(seconds)), "no answer from the server");

@@ -33,11 +33,11 @@ public abstract class PlayerSession : IDisposable
 
     protected static bool Shows(string kind, string text) { return Find(kind, text) != null; }
 
-    protected void WaitFor(Func<bool> condition, double seconds = 10)
+    protected void WaitFor(Func<bool> condition, double seconds = 10, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
     {
         DateTime end = DateTime.Now.AddSeconds(seconds);
         while (!condition() && DateTime.Now < end) player.Frame();
-        Assert.True(condition(), "the screen did not show it in time:\n" + Player.Player.Screen());
+        Assert.True(condition(), "the screen did not show what line " + line + " waits for in time:\n" + Player.Player.Screen());
     }
 
     /// <summary>Starts at the login screen and sends the typed name and password.</summary>

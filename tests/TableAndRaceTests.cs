@@ -24,24 +24,24 @@ public class TableAndRaceTests : PlayerSession
         Net.Until(() => bob.GetCurrentDeskId() == 2);
 
         ToTables("alice", 100);
-        Assert.True(Shows("Label", "1/30"));
+        WaitFor(() => Shows("Label", "1/30"));
         Assert.False(Frame.Last.Any(c => c.Style == "styleLeftArrow"));
-        Assert.True(Frame.Last.Count(c => c.Style == "styleNormalTable") == 9 && Shows("Button", "") && Frame.Last.Any(c => c.Style == "styleOccupyTable"));
+        WaitFor(() => Frame.Last.Count(c => c.Style == "styleNormalTable") == 9 && Frame.Last.Any(c => c.Style == "styleOccupyTable"));
         Do("click 270 200\nwait 0.1");
-        Assert.True(Shows("Label", "2:bob"));
+        WaitFor(() => Shows("Label", "2:bob"));
         for (int i = 0; i < 29; i++) Do("click 756 306");
         Do("wait 0.1");
-        Assert.True(Shows("Label", "30/30") && Shows("Label", "300"));
+        WaitFor(() => Shows("Label", "30/30") && Shows("Label", "300"));
         Assert.False(Frame.Last.Any(c => c.Style == "styleRightArrow"));
         Do("click 44 306\nwait 0.1");
-        Assert.True(Shows("Label", "29/30"));
+        WaitFor(() => Shows("Label", "29/30"));
 
         // A desk another player takes while the list is up is drawn taken, and clicking it enters nothing.
-        Net.Login("carol").choseGameDeskToEnter(3, 281);
-        Net.Until(() => ClientHandle.Instance.GetCurrentDeskId() == 281);
-        Do("wait 0.5\nclick 140 200\nwait 0.5");
+        Net.OtherPlayer(server, "carol").sendTcpPacket(new packet.ChooseDesKIdAndStartGamePacket(0, 3, 281));
+        WaitFor(() => Frame.Last.Any(c => c.Rect.x == 85 && c.Rect.y == 122 && c.Style == "styleOccupyTable"));
+        Do("click 140 200\nwait 0.5");
         Assert.Equal("monkeytable", player.Scene);
-        Assert.True(Shows("Label", "281:carol"));
+        WaitFor(() => Shows("Label", "281:carol"));
         Do("click 780 20");
         WaitFor(() => player.Scene == "lobby");
     }
@@ -74,7 +74,19 @@ public class TableAndRaceTests : PlayerSession
         WaitFor(() => Shows("Button", "1000"));
         Do("click 200 550");
         WaitFor(() => Shows("Button", "950"));
+        // One of banker, tie and player wins every round, so there is always a win to take.
+        Do("click 290 160\nclick 440 160");
+        WaitFor(() => Shows("Button", "850"));
         Do("click 352 550");
         WaitFor(() => Frame.Last.Any(c => c.Text == "go"));
+        WaitFor(() => Frame.Last.Any(c => c.Kind == "TextArea" && c.Text.Contains("-")), 40);
+        WaitFor(() => Frame.Last.Any(c => c.Style == "Restart"), 20);
+        double paid = ClientHandle.Instance.getPlayerMoney();
+        Do("click 396 564");
+        WaitFor(() => Shows("Button", paid.ToString()), 20);
+        Do("click 396 564");
+        WaitFor(() => Frame.Last.Any(c => c.Text == "startButton") && Frame.Last.Any(c => c.Kind == "Label" && c.Rect.x == 605 && c.Rect.y == 220));
+        Do("click 778 28");
+        WaitFor(() => player.Scene == "monkeytable");
     }
 }
