@@ -421,6 +421,9 @@ namespace GameServer
             if (sub != 4118) return;
             Game7PKINGPacket ing = Read<Game7PKINGPacket>(input);
             int step = ing.m_nextBet, error = 0;
+            // The clear reply still names the hand just cleared, as the client's end-of-round
+            // thread may index its rows by it until it has seen the clear.
+            int shownWin = step == 6 ? me.WhichWin : -1;
             if (step >= 1 && step <= 4 && step == me.Step + 1)
             {
                 int unit = UnitCredits[me.BetUnit];
@@ -470,7 +473,7 @@ namespace GameServer
             }
             else error = GameDataError.Step;
             s.Send(new Game7PKINGReplyPacket(me.PcId, me.HouseId, bonusCredit, bonusId, new int[5], me.BetUnit, (int)me.Money,
-                error == 0 ? me.Step : me.Step, me.Step == 5 ? me.Jp : 0, (int[])me.Bets.Clone(), Wins(me), me.Step == 5 ? me.WhichWin : -1, 0,
+                me.Step, me.Step == 5 ? me.Jp : 0, (int[])me.Bets.Clone(), Wins(me), me.Step == 5 ? me.WhichWin : shownWin, 0,
                 (int[])me.Cards.Clone(), rng.Next(), error, me.Bank, 0, 0, 0, true));
             if (step == 6 && error == 0) s.Send(new Game7pkUpdateBigBouns(bonusCredit, bonusId));
         }
