@@ -436,10 +436,9 @@ namespace client
                 {
                     this.mCounterConnection.connect();
 
-                    // Gives the new connection up to 60 s. The release puts back the count, so the
-                    // next wait does not block on the same signal.
+                    // Waits up to 60 s before the next pass, so a server that is still down is
+                    // tried again once a minute.
                     this.mMutex.WaitOne(waitTime);
-                    mMutex.Release();
                 }
                 else
                 {
