@@ -82,18 +82,6 @@ public class ClientConnection
 			Console.WriteLine(e.Message);
 		}
 
-		if (mHandle != null)
-		{
-			if (connected)
-			{
-				mHandle.handelPeerConnectd();
-			}
-			else
-			{
-				mHandle.handlePeerDisconnected();
-			}
-		}
-
 		// Old threads are aborted before new ones start, so only one reader and one sender use
 		// mSocket at a time.
 		try {
@@ -124,6 +112,20 @@ public class ClientConnection
 		catch (ThreadAbortException e)
 		{
 			Console.WriteLine(e.Message);
+		}
+
+		// The handler is told once the old threads are aborted, so a packet it queues (the login
+		// on a reconnect) is taken by the new sender and not lost with the old one.
+		if (mHandle != null)
+		{
+			if (connected)
+			{
+				mHandle.handelPeerConnectd();
+			}
+			else
+			{
+				mHandle.handlePeerDisconnected();
+			}
 		}
 		return connected;
 	}
