@@ -198,18 +198,22 @@ public class Game7pk : MonoBehaviour
 
     /// <summary>
     /// A sound type already waiting in the queue is not queued twice, so repeated requests within a
-    /// frame play once.
+    /// frame play once. The game's threads call this while the frame dequeues, so the walk holds
+    /// the queue's lock.
     /// </summary>
     public void playWav(int wavtype)
     {
-        foreach (int item in mWavQueues)
+        lock (mWavQueues.SyncRoot)
         {
-            if (item == wavtype)
+            foreach (int item in mWavQueues)
             {
-                return;
+                if (item == wavtype)
+                {
+                    return;
+                }
             }
+            mWavQueues.Enqueue(wavtype);
         }
-        mWavQueues.Enqueue(wavtype);
     }
 
     private void stopPlay()
