@@ -82,6 +82,14 @@ public class ClientLibraryTests : IDisposable
         {
             c.betMoney(1, step, -1);
             Net.Until(() => last.m_nextBet == (step == 6 ? 0 : step) && last.m_cards != null);
+            if (step == 1)
+            {
+                // The full-house rank changes only between games: the reply's error says why not.
+                TaskCompletionSource<int> refused = new TaskCompletionSource<int>();
+                c.Game7PKSettingEvent += d => refused.TrySetResult(d.m_error);
+                c.game7pkSetting(1, 0);
+                Assert.Equal(7, Net.Wait(refused));
+            }
         }
         TaskCompletionSource<Game7PKRecord[]> one = new TaskCompletionSource<Game7PKRecord[]>();
         c.RefreshGame7PKRecordEvent += r => one.TrySetResult(r);
@@ -167,6 +175,28 @@ public class ClientLibraryTests : IDisposable
         {
             restarted.Stop();
         }
+    }
+
+    [Fact]
+    public void AConnectionSendsAgainOnceReconnectedAndDisconnectsAtOnceWithAPacketUnsent()
+    {
+        ClientHandle alice = Net.Login("alice");
+        TaskCompletionSource<string> joined = new TaskCompletionSource<string>();
+        alice.NewBrocastMessageEvent += m => joined.TrySetResult(m);
+        ClientConnection bob = new ClientConnection(null, "127.0.0.1", server.Port);
+        Assert.True(bob.connect());
+        bob.disconnect();
+        Assert.True(bob.connect());
+        Task.Run(() => bob.sendTcpPacket(new PcoperateUserLoginPacket("bob", "1234", "111", 255)));
+        Assert.Contains("bob", Net.Wait(joined));
+
+        // Once the socket is gone the reader and sender stop, so the second packet stays queued.
+        bob.closeSocket();
+        Net.Until(() => !bob.isConnected());
+        bob.sendTcpPacket(new KeepAlivePacket());
+        System.Threading.Thread.Sleep(300);
+        bob.sendTcpPacket(new KeepAlivePacket());
+        Assert.True(Task.Run(() => bob.disconnect()).Wait(TimeSpan.FromSeconds(5)), "disconnect did not return");
     }
 
     [Fact]

@@ -26,6 +26,8 @@ public class SerializerTests
             o.writeInt16(-2);
             o.writedouble(1.5);
             o.writeVarInt64(1L << 40);
+            o.writeVarInt32(-2);
+            o.writeVarInt64(-3L);
         }, out length);
 
         Assert.Equal(300, input.readVarInt32());
@@ -34,6 +36,8 @@ public class SerializerTests
         Assert.Equal(-2, input.readInt16());
         Assert.Equal(1.5, input.readdouble());
         Assert.Equal(1L << 40, input.readVarInt64());
+        Assert.Equal(-2, input.readVarInt32());
+        Assert.Equal(-3L, input.readVarInt64());
         Assert.True(input.isFinish());
     }
 

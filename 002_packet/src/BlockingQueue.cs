@@ -21,18 +21,27 @@ public class BlockingQueue<T> {
     ~BlockingQueue() {
     }
     public void reset() {
-        isValid = true;
+        // A closed queue opens again empty, with its free slot back and no wake-up left over.
+        if (isValid) return;
+        lock (t_lock) {
+            buf.Clear();
+            isValid = true;
+        }
+        sema_NotEmpty.WaitOne(0);
+        sema_NotFull.WaitOne(0);
+        sema_NotFull.Release();
     }
     public void close() {
-        // Close claims the free slot like add does, so it waits while an item is still unread. A
+        // Close claims the free slot like add does when it is free, and wakes the taker. An item
+        // still unread already wakes it, so close does not wait for a take that may never come. A
         // second close finds the queue closed already and returns.
         if (!isValid) return;
-        sema_NotFull.WaitOne();
+        bool claimed = sema_NotFull.WaitOne(0);
         lock (t_lock) {
             isValid = false;
             Monitor.Pulse(t_lock);
         }
-        sema_NotEmpty.Release();
+        if (claimed) sema_NotEmpty.Release();
     }
     public void add(T item) {
         sema_NotFull.WaitOne();

@@ -60,7 +60,9 @@ public class ClientConnection
 
 	public bool isConnected()
 	{
-		return mSocket != null && mSocket.Connected;
+		// A socket closed under a blocked receive may still say Connected; its stopped reader
+		// tells that it is down.
+		return mSocket != null && mSocket.Connected && mThreadRun;
 	}
 
 	public bool connect()
@@ -68,6 +70,8 @@ public class ClientConnection
 		bool connected = false;
 		try
 		{
+			// The previous socket, or one whose connect failed, is closed before it is replaced.
+			closeSocket();
 			mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 			mSocket.Blocking = true;
 			mSocket.Connect(mServer, mServerPort);
@@ -148,9 +152,8 @@ public class ClientConnection
 			int n = mSocket.Receive(buf, offset + read, size - read, SocketFlags.None);
 			if (n <= 0)
 			{
-				// The peer closed the connection: close this side and stop reading, so the
+				// The peer closed the connection: close this side, so the reader stops and the
 				// keep-alive sees it down and reconnects.
-				mThreadRun = false;
 				mSocket.Close();
 				throw new SocketException((int)SocketError.ConnectionReset);
 			}
@@ -189,6 +192,16 @@ public class ClientConnection
 			catch (Exception e)
 			{
 				Console.WriteLine(e.Message);
+				// A connection closed or reset under a running reader stops it, and the handler
+				// is told the peer is gone.
+				if (mThreadRun && (e is SocketException || e is ObjectDisposedException))
+				{
+					mThreadRun = false;
+					if (mHandle != null)
+					{
+						mHandle.handlePeerDisconnected();
+					}
+				}
 			}
 
 			// Once the socket is closed, the loop waits a second per pass instead of spinning.

@@ -226,7 +226,7 @@ namespace client
                     {
                         Game7PKSettingReplyPacket initReply = new Game7PKSettingReplyPacket();
                         initReply.readFrom(helper);
-                        Game7PKSettingEvent(new Game7PKSettingData(initReply.m_setId, initReply.m_result, initReply.m_result));
+                        Game7PKSettingEvent(new Game7PKSettingData(initReply.m_setId, initReply.m_result, initReply.m_error));
                         break;
                     }
                 case (int)SERVER_CODE.S_7PK_UPDATE_CREDIT:

@@ -44,8 +44,8 @@ namespace @global
 
 		public int arrayOffset()
 		{
-			// Returns the cursor, not a base offset within the array.
-			return this.offset;
+			// The buffer's data starts at the first element of its own array.
+			return 0;
 		}
 
 		public byte get(int index)

@@ -181,7 +181,8 @@ namespace global
                 else
                 {
                     writeRawByte((value & 0x7F) | 0x80);
-                    value >>= 7;
+                    // Shifted without its sign, so a negative value ends after five bytes.
+                    value = (int)((uint)value >> 7);
                 }
             }
         }
@@ -198,7 +199,7 @@ namespace global
                 else
                 {
                     writeRawByte(((int)value & 0x7F) | 0x80);
-                    value >>= 7;
+                    value = (Int64)((UInt64)value >> 7);
                 }
             }
         }

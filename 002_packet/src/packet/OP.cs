@@ -140,7 +140,7 @@ namespace packet
 		 public const int TRANS_HEAD_OP = 20480;
 		 public const int TRANS_COUNTER_MEMBER_QUERY_OP = 20481;
 		 public const int TRANS_COUNTER_MEMBER_QUERY_REPLY_OP = 20482;
-		 public const int TRANS_PC_CURGAME_QUERY_OP = 327743;
+		 public const int TRANS_PC_CURGAME_QUERY_OP = 20483;
 		 public const int TRANS_PC_CURGAME_QUERY_REPLY_OP = 20484;
 		 public const int TRANS_PC_GAMEMODE_QUERY_OP = 20485;
 		 public const int TRANS_PC_GAMEMODE_QUERY_REPLY_OP = 20486;
