@@ -11,11 +11,19 @@ public abstract class PlayerSession : IDisposable
 {
     protected readonly GameServer.Server server = Net.StartServer();
     protected Player.Player player = new Player.Player();
+    private readonly System.IO.StringWriter printed = new System.IO.StringWriter();
 
+    protected PlayerSession()
+    {
+        Console.SetOut(System.IO.TextWriter.Synchronized(printed));
+    }
+
+    /// <summary>No script threw while the screens ran: the player prints what one throws.</summary>
     public void Dispose()
     {
         player.Quit();
         server.Stop();
+        Assert.DoesNotContain("exception in ", printed.ToString());
     }
 
     /// <summary>Typed commands, one a line, as a user types them into the player.</summary>

@@ -704,6 +704,8 @@ public class Game7pk : MonoBehaviour
                 }
                 else
                 {
+                    // Marked before the thread starts, so a second OnGUI pass starts no other.
+                    setShowing(true);
                     mDemoThread = new Thread(demoThread);
                     mDemoThread.Start();
                 }

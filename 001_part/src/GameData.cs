@@ -900,7 +900,7 @@ public class GameData
 		{
 			total += this.m_jumpJpValue;
 		}
-		if (this.m_datas.m_whichiJP > 0)
+		if (this.m_datas.m_whichiJP >= 0)
 		{
 			total += this.m_datas.m_appendWins[this.m_datas.m_whichiJP];
 		}
@@ -961,8 +961,8 @@ public class GameData
 		this.mParent.playWav(-1);
 		this.m_drawWin = false;
 		this.m_winCredit = 0;
-		// Adds the remaining m_jpValue. That value is already 0 if its loop finished.
-		this.m_datas.m_bankCredit = total + this.m_datas.m_jpValue;
+		// total already holds the jackpot, so a stopped count lands on it without the rest.
+		this.m_datas.m_bankCredit = total;
 		this.m_stopCalculateCredit = true;
 		this.m_calculattingCredit = false;
 		this.gameEndProcess();

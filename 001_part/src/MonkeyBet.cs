@@ -371,9 +371,10 @@ public class MonkeyBet : MonoBehaviour {
                     opportunity = (opportunity + 1) % 3;
                     nSunwukong = (nSunwukong + 1) % 6;
                 }
-                // The seed comes from whole seconds of Time.time, so every tick within the same
-                // second starts from the same seed.
-                UnityEngine.Random.seed = (int)Time.time;
+                // The seed comes from whole seconds of Time.time, set on the race's first tick;
+                // later ticks draw on from it.
+                if (times == 1)
+                    UnityEngine.Random.seed = (int)Time.time;
                 int fR;
                 int Svr;
                 int nFirstMonkeyPosition;
@@ -1048,7 +1049,7 @@ public class MonkeyBet : MonoBehaviour {
             }
             else if (_lastResult[0].mJpType == MONKEY_JP_TYPE.BRID)
             {
-                if (jpHiter > 0)
+                if (_lastResult[0].mJpHiter > 0)
                 {
                     GUI.Button(new Rect(620, 255, 140, 30), "Bird" + _lastResult[0].mJpHiter.ToString());
                 }
@@ -1083,7 +1084,7 @@ public class MonkeyBet : MonoBehaviour {
             }
             else if (_lastResult[1].mJpType == MONKEY_JP_TYPE.BRID)
             {
-                if (jpHiter > 0)
+                if (_lastResult[1].mJpHiter > 0)
                 {
                     GUI.Button(new Rect(620, 328, 140, 30), "Bird" + _lastResult[1].mJpHiter.ToString());
                 }
@@ -1118,7 +1119,7 @@ public class MonkeyBet : MonoBehaviour {
             }
             else if (_lastResult[2].mJpType == MONKEY_JP_TYPE.BRID)
             {
-                if (jpHiter > 0)
+                if (_lastResult[2].mJpHiter > 0)
                 {
                     GUI.Button(new Rect(620, 405, 140, 30), "Bird" + _lastResult[2].mJpHiter.ToString());
                 }
@@ -1153,7 +1154,7 @@ public class MonkeyBet : MonoBehaviour {
             }
             else if (_lastResult[3].mJpType == MONKEY_JP_TYPE.BRID)
             {
-                if (jpHiter > 0)
+                if (_lastResult[3].mJpHiter > 0)
                 {
                     GUI.Button(new Rect(620, 480, 140, 30), "Bird" + _lastResult[3].mJpHiter.ToString());
                 }
@@ -1188,7 +1189,7 @@ public class MonkeyBet : MonoBehaviour {
             }
             else if (_lastResult[4].mJpType == MONKEY_JP_TYPE.BRID)
             {
-                if (jpHiter > 0)
+                if (_lastResult[4].mJpHiter > 0)
                 {
                     GUI.Button(new Rect(620, 555, 140, 30), "Bird" + _lastResult[4].mJpHiter.ToString());
                 }
@@ -1304,7 +1305,9 @@ public class MonkeyBet : MonoBehaviour {
         
         if (run.transform.position.y > -32.5)
         {
-            run.transform.Translate(Vector3.forward * Time.deltaTime * 3);
+            // OnGUI runs for several events a frame; the run object moves once, on the repaint.
+            if (Event.current.type == EventType.Repaint)
+                run.transform.Translate(Vector3.forward * Time.deltaTime * 3);
         }
         else
         {
@@ -1469,11 +1472,12 @@ public class MonkeyBet : MonoBehaviour {
 
 
             // RotateAroundPivot changes GUI.matrix for everything drawn after it in this OnGUI
-            // pass. rotAngle grows by 8 on every OnGUI call.
+            // pass. rotAngle grows by 8 on each frame's repaint.
             pivotPoint = new Vector2(700, 100);
             GUIUtility.RotateAroundPivot(rotAngle, pivotPoint);
             GUI.DrawTexture(new Rect(700, 100, 50, 50), sunwukong);
-            rotAngle += 8;
+            if (Event.current.type == EventType.Repaint)
+                rotAngle += 8;
         }
     }
     void GUIShow() {
@@ -1888,7 +1892,7 @@ public class MonkeyBet : MonoBehaviour {
             }
             else if (_lastResult[0].mJpType == MONKEY_JP_TYPE.BRID)
             {
-                if (jpHiter > 0)
+                if (_lastResult[0].mJpHiter > 0)
                 {
                     GUI.Button(new Rect(620, 328, 140, 30), "Bird" + _lastResult[0].mJpHiter.ToString());
                 }
@@ -1923,7 +1927,7 @@ public class MonkeyBet : MonoBehaviour {
             }
             else if (_lastResult[1].mJpType == MONKEY_JP_TYPE.BRID)
             {
-                if (jpHiter > 0)
+                if (_lastResult[1].mJpHiter > 0)
                 {
                     GUI.Button(new Rect(620, 405, 140, 30), "Bird" + _lastResult[1].mJpHiter.ToString());
                 }
@@ -1958,7 +1962,7 @@ public class MonkeyBet : MonoBehaviour {
             }
             else if (_lastResult[2].mJpType == MONKEY_JP_TYPE.BRID)
             {
-                if (jpHiter > 0)
+                if (_lastResult[2].mJpHiter > 0)
                 {
                     GUI.Button(new Rect(620, 480, 140, 30), "Bird" + _lastResult[2].mJpHiter.ToString());
                 }
@@ -1993,7 +1997,7 @@ public class MonkeyBet : MonoBehaviour {
             }
             else if (_lastResult[3].mJpType == MONKEY_JP_TYPE.BRID)
             {
-                if (jpHiter > 0)
+                if (_lastResult[3].mJpHiter > 0)
                 {
                     GUI.Button(new Rect(620, 555, 140, 30), "Bird" + _lastResult[3].mJpHiter.ToString());
                 }

@@ -269,9 +269,8 @@ public class lobby : MonoBehaviour
             if (GUI.Button(new Rect(710, 42, 80, 40), "Transfer Credit"))
             {
                 int money;
-                // The amount must parse as an int and must not be the literal "0". The return ends
-                // this GUI pass early.
-                if (strMoney.Trim() == "0" || !int.TryParse(strMoney, out money))
+                // The amount must parse as an int above 0. The return ends this GUI pass early.
+                if (strMoney.Trim() == "0" || !int.TryParse(strMoney, out money) || money <= 0)
                 {
                     strError = "Please input money!";
                     bShowError = true;

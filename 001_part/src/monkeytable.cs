@@ -28,6 +28,7 @@ public class monkeytable : MonoBehaviour
     public GUIStyle styleReturn;
     SDeskData[] deskdataAll = null;
     private CommonData mComData;
+    private string strError = string.Empty;
 
     Vector2 scrollPosition;
 
@@ -78,8 +79,8 @@ public class monkeytable : MonoBehaviour
         else
         {
             // Any other error marks the attempt failed, which leaves the table grid drawn so
-            // another desk can be picked.
-            string errors = ErrorDict.error_string(error, LANG.L_CHINESE);
+            // another desk can be picked, with the error's text.
+            strError = ErrorDict.error_string(error, LANG.L_CHINESE);
             tableStat = TableStat.failed;
         }
     }
@@ -476,6 +477,11 @@ public class monkeytable : MonoBehaviour
 
         // The record panel is drawn after the tables so it lies on top of them.
         drawWinRecord();
+
+        if (tableStat == TableStat.failed)
+        {
+            GUI.Label(new Rect(160, 290, 400, 40), strError, "CustTextField");
+        }
 
         // Return to lobby.
         if (GUI.Button(new Rect(760, 0, 40, 40), String.Empty, styleReturn))
