@@ -12,10 +12,12 @@ public abstract class PlayerSession : IDisposable
     protected readonly GameServer.Server server = Net.StartServer();
     protected Player.Player player = new Player.Player();
     private readonly System.IO.StringWriter printed = new System.IO.StringWriter();
+    private readonly System.IO.TextWriter console;
 
     protected PlayerSession()
     {
-        Console.SetOut(System.IO.TextWriter.Synchronized(printed));
+        console = System.IO.TextWriter.Synchronized(printed);
+        Console.SetOut(console);
     }
 
     /// <summary>No script threw while the screens ran: the player prints what one throws.</summary>
@@ -23,7 +25,8 @@ public abstract class PlayerSession : IDisposable
     {
         player.Quit();
         server.Stop();
-        Assert.DoesNotContain("exception in ", printed.ToString());
+        // The synchronized writer locks itself while it writes.
+        lock (console) Assert.DoesNotContain("exception in ", printed.ToString());
     }
 
     /// <summary>Typed commands, one a line, as a user types them into the player.</summary>
