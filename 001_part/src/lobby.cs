@@ -57,11 +57,12 @@ public class lobby : MonoBehaviour
         ClientHandle.Instance.TransferCreaditEvent += new System.Action<int>(Instance_TransferCreaditEvent);
         ClientHandle.Instance.ChangePasswordEvent +=new System.Action<int>(Instance_ChangePasswordEvent);
 
+        // The box exists before the request, as the reply may come first.
+        comboBoxControl = new ComboBox(new Rect(590, 50, 110, 30), null, null, "box", "box", boxStyle);
+
         // The reply fills the player combo box. Until it arrives, the box has no entries.
         ClientHandle.Instance.refreshAllPlayers();
         strMoney = "0";
-
-        comboBoxControl = new ComboBox(new Rect(590, 50, 110, 30), null, null, "box", "box", boxStyle);
     }
 
     void Instance_TransferCreaditEvent(int obj)
