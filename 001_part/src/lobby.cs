@@ -271,7 +271,7 @@ public class lobby : MonoBehaviour
             {
                 int money;
                 // The amount must parse as an int above 0. The return ends this GUI pass early.
-                if (strMoney.Trim() == "0" || !int.TryParse(strMoney, out money) || money <= 0)
+                if (!int.TryParse(strMoney, out money) || money <= 0)
                 {
                     strError = "Please input money!";
                     bShowError = true;
